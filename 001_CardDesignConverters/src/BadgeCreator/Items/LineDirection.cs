@@ -1,0 +1,8 @@
+namespace CardDesignConverters.BadgeCreator.Items
+{
+    public enum LineDirection
+    {
+        TopLeftToBottomRight,
+        TopRightToBottomLeft,
+    }
+}

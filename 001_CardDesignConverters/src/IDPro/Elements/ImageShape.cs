@@ -1,0 +1,8 @@
+namespace CardDesignConverters.IDPro.Elements
+{
+    public enum ImageShape
+    {
+        Default,
+        EllipseOrCircle,
+    }
+}

@@ -1,0 +1,9 @@
+namespace CardDesignConverters.IDPro.Elements
+{
+    public enum ShapeType
+    {
+        Ellipse,
+        Rectangle,
+        RoundedRectangle,
+    }
+}
