@@ -442,7 +442,7 @@ namespace CardDesignConverters.BadgeCreator
 				var dynamicLogo = new XamlDynamicLogoElement();
 				element = dynamicLogo;
 				dynamicLogo.DynamicFieldName = item.Path;
-				dynamicLogo.StretchMode = item.ScaleMode == ScaleMode.ProppBad ? XamlDynamicLogoElement.ImageStretchMode.Zoom : XamlDynamicLogoElement.ImageStretchMode.Uniform;
+				dynamicLogo.StretchMode = item.ScaleMode == ScaleMode.Free ? XamlDynamicLogoElement.ImageStretchMode.Zoom : XamlDynamicLogoElement.ImageStretchMode.Uniform;
 				dynamicLogo.DynamicLogos.Add(new XamlDynamicLogoElement.DynamicLogo());
 			}
 			else if (string.IsNullOrEmpty(item.Path) && item.DynamicType != DynamicImageType.None)
@@ -759,7 +759,7 @@ namespace CardDesignConverters.BadgeCreator
 		{
 			LineItem item = new LineItem();
 			SetCommonItemProperties(item, itemData);
-			item.Direction = Convert<int>(itemData["Line Direction"]) == 0 ? LineDirection.Vertical : LineDirection.Horizontal;
+			item.Direction = Convert<int>(itemData["Line Direction"]) == 0 ? LineDirection.TopLeftToBottomRight : LineDirection.TopRightToBottomLeft;
 			item.Color = Convert<Color>(itemData["Color"]);
 			item.LineThickness = Convert<double>(itemData["LineThickness"]) / 10;
 			return item;
@@ -829,8 +829,8 @@ namespace CardDesignConverters.BadgeCreator
 
 		private static CardDesignDynamicField CreateDynamicFieldForDate(Date dateSettings, string dynamicFieldName, ConverterSettings settings)
 		{
-			string dayFieldFormat = dateSettings.DateDayFormat == DateDayFormat.OneDigit ? "d" : "dd";
-			string yearFieldFormat = dateSettings.DateYearFormat == DateYearFormat.TwoDigits ? "yy" : "yyyy";
+			string dayFieldFormat = dateSettings.DateDayFormat == DateDayFormat.OneDigitIfPossible ? "d" : "dd";
+			string yearFieldFormat = dateSettings.DateYearFormat == DateYearFormat.LastTwoDigits ? "yy" : "yyyy";
 			string datePartSeparator = dateSettings.DateSeparator == "" ? "" : dateSettings.DateSeparator;
 			if (datePartSeparator == "/")
 			{

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using CardDesignConverters.BadgeCreator;
+using CardDesignConverters.BadgeCreator.Items;
 using CardDesignConverters.IDPro;
 
 

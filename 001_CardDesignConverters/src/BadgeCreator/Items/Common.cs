@@ -56,6 +56,53 @@ namespace CardDesignConverters.BadgeCreator.Items
     }
 
     /// <summary>
+    /// This is the barcode type; a design's BarCodeType number is its index.
+    /// </summary>
+    public enum BarcodeType
+    {
+        UPC_A,
+        UPC_E,
+        EAN_JAN_13,
+        EAN_JAN_8,
+        Code_39,
+        Extended_Code_39,
+        Interleave_2_of_5,
+        Code_128_Auto,
+        Codabar,
+        ZIP,
+        MSI_Plessey,
+        Code_93,
+        HIBC,
+        UCC_128,
+        LOGMARS,
+        PDF_417,
+        UPC_E0,
+        UPC_E1,
+        Code_128_Subset_A,
+        Code_128_Subset_B,
+        Code_128_Subset_C,
+    }
+
+    /// <summary>
+    /// This is the type of a 2D barcode.
+    /// </summary>
+    public enum Barcode2DType
+    {
+        PDF_417,
+    }
+
+    /// <summary>
+    /// This specifies the aspect ratio of an image.
+    /// </summary>
+    public enum AspectRatio
+    {
+        Free,
+        ThreeByFour,
+        FourByOne,
+        Custom,
+    }
+
+    /// <summary>
     /// This specifies how the bitmap is scaled.
     /// </summary>
     public enum ScaleType

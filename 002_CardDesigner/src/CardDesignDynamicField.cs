@@ -1,0 +1,9 @@
+namespace CardDesigner
+{
+	public class CardDesignDynamicField
+	{
+		public string Name { get; set; }
+		public string TypeName { get; set; }
+		public string TextFormat { get; set; }
+	}
+}
