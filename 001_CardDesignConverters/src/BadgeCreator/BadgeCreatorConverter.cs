@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Media;
 using CardDesigner;
@@ -810,13 +811,14 @@ namespace CardDesignConverters.BadgeCreator
 
 			string separator = "";
 
-			var tokens = badgeCreatorText.Split(new char[] { '+' });
+			// a plus sign joins tokens only outside a quoted literal
+			var tokens = Regex.Split(badgeCreatorText, "(?<=^[^\"]*(?:\"[^\"]*\"[^\"]*)*)\\+");
 			string result = string.Join(separator, tokens.Select(token =>
 			{
 				token = token.Trim();
 				if (token.StartsWith("\""))
 				{
-					return token.Substring(1, token.Length - 2);
+					return token.Length > 1 && token.EndsWith("\"") ? token.Substring(1, token.Length - 2) : token.Substring(1);
 				}
 				else
 				{
