@@ -20,9 +20,9 @@ namespace CardDesigner
 			this.defaultDynamicFieldFormat = defaultDynamicFieldFormat.ToArray();
 		}
 
-		[System.Runtime.CompilerServices.SpecialName]
-		public DynamicFieldFormat[] get_DefaultDynamicFieldFormat() {
-			return defaultDynamicFieldFormat;
+		public DynamicFieldFormat[] DefaultDynamicFieldFormat
+		{
+			get { return defaultDynamicFieldFormat; }
 		}
 
 		/// <summary>
