@@ -342,7 +342,7 @@ namespace CardDesignConverters.BadgeCreator
 			}
 			else if (item is CircleItem)
 			{
-				element = CreateXamlDesignElementFromEllipseItem(item as CircleItem);
+				element = CreateXamlDesignElementFromCircleItem(item as CircleItem);
 			}
 			else if (item is BarcodeItem)
 			{
@@ -523,7 +523,7 @@ namespace CardDesignConverters.BadgeCreator
 			return rectangle;
 		}
 
-		private static XamlDesignElement CreateXamlDesignElementFromEllipseItem(CircleItem item)
+		private static XamlDesignElement CreateXamlDesignElementFromCircleItem(CircleItem item)
 		{
 			XamlEllipseElement ellipse = new XamlEllipseElement();
 			SetXamlElementProperties(ellipse, item);
