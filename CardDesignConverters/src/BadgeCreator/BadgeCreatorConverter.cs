@@ -833,7 +833,7 @@ namespace CardDesignConverters.BadgeCreator
 		{
 			string dayFieldFormat = dateSettings.DateDayFormat == DateDayFormat.OneDigitIfPossible ? "d" : "dd";
 			string yearFieldFormat = dateSettings.DateYearFormat == DateYearFormat.LastTwoDigits ? "yy" : "yyyy";
-			string datePartSeparator = dateSettings.DateSeparator == "" ? "" : dateSettings.DateSeparator;
+			string datePartSeparator = dateSettings.DateSeparator;
 			if (datePartSeparator == "/")
 			{
 				// forward slash should be escaped
