@@ -605,7 +605,7 @@ namespace CardDesignConverters.BadgeCreator
 			magstripeElement.Top = 20.928;
 			magstripeElement.Left = 0;
 			magstripeElement.Width = MillimetersToDesignUnits(Math.Max(oldProject.CardWidth, oldProject.CardHeight));
-			magstripeElement.Height = 38.400000000000006;
+			magstripeElement.Height = 0.4 * 96;
 			magstripeElement.ZIndex = 10000;
 			if (oldProject.CardHeight > oldProject.CardWidth)
 			{
